@@ -26,6 +26,9 @@ namespace PressToCall
         public Form1()
         {
             InitializeComponent();
+            // Mono's NotifyIcon(IContainer) does not join the container, so the form's Dispose would
+            // leave the tray icon alive and the process would hang as it ends. .NET ignores this Add.
+            components.Add(notifyIcon1);
             // Setting _exit during construction cannot end the app because the message loop is not
             // running yet, so the exit is deferred until the form loads.
             Load += (sender, args) => { if (_exit == true) Application.Exit(); }; 
