@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Diagnostics;
+using System.Linq;
 using System.Windows.Forms;
 using Gma.UserActivityMonitor;
 using Microsoft.Lync.Model.Extensibility;
@@ -70,10 +71,15 @@ namespace PressToCall
                 SendKeys.Send("^(c)");
                 // Order matters: "(0)" is removed before single parentheses, so "+33 (0)1 23 45 67
                 // 89" becomes "+33123456789". Removing "(" first would leave the 0 in place.
-                var phoneNumber = Clipboard.GetText().Replace("(0)","").Replace("(", "").Replace(")", "").Replace(" ", "").Replace("-", "").Replace("\t","").Replace("\r","").Replace("\n","");
+                var text = Clipboard.GetText();
+                var phoneNumber = text.Replace("(0)","").Replace("(", "").Replace(")", "").Replace(" ", "").Replace("-", "").Replace("\t","").Replace("\r","").Replace("\n","");
                 // If an earlier call is still being placed, RunWorkerAsync throws and the catch
-                // below shows the message instead of dialling again.
-                _phoneWorker.RunWorkerAsync(phoneNumber);
+                // below shows the message instead of dialling again. A name (text that holds a
+                // letter) is looked up in the company directory first.
+                if (text.Any(char.IsLetter))
+                    _nameWorker.RunWorkerAsync(text.Trim());
+                else
+                    _phoneWorker.RunWorkerAsync(phoneNumber);
             }
             catch (Exception e)
             {

@@ -113,6 +113,28 @@ namespace PressToCall.Tests
         }
 
         [Fact]
+        public void CopiedNameDialsThatContactsWorkPhone()
+        {
+            Copy(" Bruno Petit\n");
+            Assert.Equal("Audio conversation with +33140000002", DialAfterReleasing("F8"));
+        }
+
+        [Fact]
+        public void NameOfNobodyFailsTheCall()
+        {
+            Copy("Zoe Nobody");
+            Assert.Equal("Call Failed", WorkerResultAfterReleasing("F8"));
+            CloseMessageBox();
+        }
+
+        [Fact]
+        public void NameSharedByTwoContactsDialsNobody()
+        {
+            Copy("Alice");
+            Assert.Null(DialAfterReleasing("F8", 1500));
+        }
+
+        [Fact]
         public void OnlyTheChosenKeyDials()
         {
             Click("f3ToolStripMenuItem");
