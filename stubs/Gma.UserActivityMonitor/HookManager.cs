@@ -53,7 +53,7 @@ namespace Gma.UserActivityMonitor
                     continue;
                 var cookie = Marshal.PtrToStructure<XGenericEventCookie>(Event);
                 var key = Keys.None;
-                if (cookie.EventType == XIRawKeyRelease)
+                if (cookie.Head.EventType == XIRawKeyRelease)
                     key = ToKeys(XkbKeycodeToKeysym(_display, (uint)Marshal.PtrToStructure<XIRawEvent>(cookie.Data).Detail, 0, 0).ToUInt64());
                 XFreeEventData(_display, Event);
                 if (key != Keys.None)
@@ -81,8 +81,9 @@ namespace Gma.UserActivityMonitor
             public IntPtr Mask;
         }
 
+        /// <summary>The fields that a generic event's cookie and the XInput event it points to begin with.</summary>
         [StructLayout(LayoutKind.Sequential)]
-        private struct XGenericEventCookie
+        private struct XGenericEventHead
         {
             public int Type;
             public UIntPtr Serial;
@@ -90,6 +91,12 @@ namespace Gma.UserActivityMonitor
             public IntPtr Display;
             public int Extension;
             public int EventType;
+        }
+
+        [StructLayout(LayoutKind.Sequential)]
+        private struct XGenericEventCookie
+        {
+            public XGenericEventHead Head;
             public uint Cookie;
             public IntPtr Data;
         }
@@ -98,12 +105,7 @@ namespace Gma.UserActivityMonitor
         [StructLayout(LayoutKind.Sequential)]
         private struct XIRawEvent
         {
-            public int Type;
-            public UIntPtr Serial;
-            public int SendEvent;
-            public IntPtr Display;
-            public int Extension;
-            public int EventType;
+            public XGenericEventHead Head;
             public UIntPtr Time;
             public int DeviceId;
             public int SourceId;

@@ -63,9 +63,8 @@ namespace PressToCall.Tests
             Assert.Equal("PressToCall", icon.Text);
             Assert.True(icon.Visible);
             Assert.Equal(new[] { "Active", "Key", "Exit" }, icon.ContextMenuStrip.Items.Cast<ToolStripItem>().Select(item => item.Text));
-            var keys = Field<ToolStripMenuItem>("toucheToolStripMenuItem").DropDownItems.Cast<ToolStripMenuItem>();
-            Assert.Equal(Enumerable.Range(1, 12).Select(n => "F" + n), keys.Select(item => item.Text));
-            Assert.Equal(new[] { "F8" }, keys.Where(item => item.Checked).Select(item => item.Text));
+            Assert.Equal(Enumerable.Range(1, 12).Select(n => "F" + n), KeyItems().Select(item => item.Text));
+            Assert.Equal(new[] { "F8" }, KeyItems().Where(item => item.Checked).Select(item => item.Text));
         }
 
         [Fact]
@@ -140,8 +139,7 @@ namespace PressToCall.Tests
             Click("f3ToolStripMenuItem");
             try
             {
-                var ticked = Field<ToolStripMenuItem>("toucheToolStripMenuItem").DropDownItems.Cast<ToolStripMenuItem>().Where(item => item.Checked);
-                Assert.Equal(new[] { "F3" }, ticked.Select(item => item.Text));
+                Assert.Equal(new[] { "F3" }, KeyItems().Where(item => item.Checked).Select(item => item.Text));
                 Copy("0123456789");
                 Assert.Null(DialAfterReleasing("F8", 1500));
                 Assert.Equal("Audio conversation with 0123456789", DialAfterReleasing("F3"));
@@ -177,6 +175,9 @@ namespace PressToCall.Tests
 
         private T Field<T>(string name) =>
             (T)typeof(Form1).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(_app.Form);
+
+        private IEnumerable<ToolStripMenuItem> KeyItems() =>
+            Field<ToolStripMenuItem>("toucheToolStripMenuItem").DropDownItems.Cast<ToolStripMenuItem>();
 
         private void Click(string item) =>
             _app.Form.Invoke(new Action(() => Field<ToolStripMenuItem>(item).PerformClick()));
