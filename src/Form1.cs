@@ -68,7 +68,7 @@ namespace PressToCall
             
             try
             {
-                SendKeys.Send("^(c)");
+                SendKeys.SendWait("^(c)");
                 // Order matters: "(0)" is removed before single parentheses, so "+33 (0)1 23 45 67
                 // 89" becomes "+33123456789". Removing "(" first would leave the 0 in place.
                 var text = Clipboard.GetText();
@@ -145,7 +145,9 @@ namespace PressToCall
 
         private void PhoneWorkerRunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            if (e.Result != string.Empty)
+            if (e.Error != null)
+                MessageBox.Show(e.Error.Message);
+            else if (e.Result != string.Empty)
                 MessageBox.Show(e.Result.ToString());
         }
 
